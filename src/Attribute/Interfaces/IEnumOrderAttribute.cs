@@ -1,0 +1,6 @@
+namespace Hydra.Enum.Attribute.Interfaces;
+
+public interface IEnumOrderAttribute
+{
+    int Order { get; }
+}
