@@ -22,6 +22,13 @@ public enum Access
     Execute = 4,
 }
 
+[Flags]
+public enum Wide : ulong
+{
+    Low = 1,
+    High = 1UL << 63,
+}
+
 [AttributeUsage(AttributeTargets.Field)]
 public class RankAttribute(int order) : System.Attribute, IEnumOrderAttribute
 {
@@ -87,6 +94,7 @@ public class EnumTests
     public void SetFlagsValue_CombinesTheValues()
     {
         Assert.Equal(Access.Read | Access.Execute, EnumHelper.SetFlagsValue(Access.Read, Access.Execute, Access.Read));
+        Assert.Equal(Wide.Low | Wide.High, EnumHelper.SetFlagsValue(Wide.Low, Wide.High));
     }
 
     [Fact]

@@ -117,17 +117,17 @@ public static class EnumHelper
             throw new NotSupportedException("emus doit contenir au moin une valeur");
         }
 
-        int val = 0;
+        long val = 0;
         // Duplicates are dropped; OR-ing them again would not change the result.
         foreach (var e in emus.Distinct<T>())
         {
-            // The unboxing cast to int only succeeds when the enum's underlying type is int.
-            int value = (int)(object)e;
+            // Every underlying type widens to long; a ulong keeps its top bit through an unchecked cast.
+            long value = e.GetTypeCode() == TypeCode.UInt64 ? unchecked((long)Convert.ToUInt64(e)) : Convert.ToInt64(e);
             val |= value;
         }
         
-        // Parsing the decimal text gives back a T even when the combined bits match no single
-        // named member, e.g. 1 | 4 parses as 5.
-        return System.Enum.Parse<T>(val.ToString());
+        // ToObject gives back a T of any underlying type even when the combined bits match no
+        // single named member, e.g. 1 | 4 gives 5.
+        return (T)System.Enum.ToObject(typeof(T), val);
     }
 }
