@@ -35,12 +35,9 @@ public static class EnumHelper
     {
         // Values come back in ascending underlying-value order, so OrderBy being stable keeps
         // equal order and description ties in that order.
-        T[] enumValue = (T[])System.Enum.GetValues<T>();
-        List<T> ens = [..enumValue];
-        
         // Values without an order attribute get int.MaxValue and sort after every ordered value,
         // then by description.
-        return ens.OrderBy<T,int>((e) =>e.GetOrder()).ThenBy<T,string>((e) => e.GetDescription());
+        return System.Enum.GetValues<T>().OrderBy<T,int>((e) =>e.GetOrder()).ThenBy<T,string>((e) => e.GetDescription());
     }
 
     public static IEnumerable<System.Enum> GetValuesOrdered(Type type)
@@ -60,12 +57,9 @@ public static class EnumHelper
     public static IEnumerable<TEnum> GetValuesOrdered<TEnum,TAttribute>() where TEnum : struct,System.Enum
         where TAttribute : System.Attribute, IEnumOrderAttribute
     {
-        TEnum[] enumValue = System.Enum.GetValues<TEnum>();
-        List<TEnum> ens = [..enumValue];
-        
         // Same ordering as the overload without an attribute type, but the order is read from
         // TAttribute instead of EnumDisplayOrderAttribute.
-        return ens.OrderBy<TEnum,int>(e =>e.GetOrder<TAttribute>()).ThenBy<TEnum,string>((e) => e.GetDescription());
+        return System.Enum.GetValues<TEnum>().OrderBy<TEnum,int>(e =>e.GetOrder<TAttribute>()).ThenBy<TEnum,string>((e) => e.GetDescription());
     }
 
     public static IEnumerable<System.Enum> GetValuesOrdered<T>(Type type) where T : System.Attribute, IEnumOrderAttribute
